@@ -35,7 +35,7 @@ public static class Player {
 		string line;
 		while ((line = Console.ReadLine ()) != null) {
 			string[] words = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
-			int frames = 1;
+			int frames;
 			if (words.Length > 0 && int.TryParse (words[0], out frames))
 				words = words.Skip (1).ToArray ();
 			else
